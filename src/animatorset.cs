@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class animatorset : MonoBehaviour {
+    // only for deceless car// Use this for initialization
+    Animator anim;
+
+    void Start () {
+        anim = GetComponent<Animator>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // Caches the Animator on this object; it stays null if none is attached.
+        if (gameover.miss == true)
+        {}
+	}
+}
