@@ -11,8 +11,8 @@ public class Bikecontroler1 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKeyDown is true only on the press frame, so holding W adds force once.
-        if (Input.GetKeyDown(KeyCode.W))
+        // GetKey is true on every frame that W is held, so the force is added each of them.
+        if (Input.GetKey(KeyCode.W))
         {
             gameObject.GetComponent<Rigidbody>().AddForce(new Vector3(transform.position.x + 10f * Time.deltaTime, transform.position.y, transform.position.z));
         }

@@ -11,7 +11,7 @@ public class animatorset : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Caches the Animator on this object; it stays null if none is attached.
-        if (gameover.miss == true)
+        if (Back.over == true)
         {}
 	}
 }
