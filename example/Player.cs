@@ -39,9 +39,9 @@ public static class Player
                 Input.held = null;
                 break;
             case "hit":
-                GameObject a = Named(w[1]), b = Named(w[2]);
-                if (a.activeSelf && b.activeSelf)
-                    foreach (var m in a.components.OfType<MonoBehaviour>().ToList()) Call(m, "OnTriggerEnter", b.GetComponent<Collider>());
+                var other = Named(w[2]);
+                if (other.activeSelf)
+                    foreach (var m in Named(w[1]).components.OfType<MonoBehaviour>().ToList()) Call(m, "OnTriggerEnter", other.GetComponent<Collider>());
                 break;
             case "click":
                 foreach (var m in Named(w[1]).components.OfType<MonoBehaviour>().ToList())
@@ -61,9 +61,10 @@ public static class Player
     {
         Time.deltaTime = 0.02f * Time.timeScale;
         Time.time += Time.deltaTime;
-        foreach (var m in Scripts()) if (m.gameObject.activeSelf && started.Add(m)) Call(m, "Start");
-        if (Time.timeScale != 0) foreach (var m in Scripts().Where(started.Contains)) Call(m, "FixedUpdate");
-        foreach (var m in Scripts().Where(started.Contains)) Call(m, "Update");
+        var scripts = GameObject.scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+        foreach (var m in scripts) if (m.gameObject.activeSelf && started.Add(m)) Call(m, "Start");
+        if (Time.timeScale != 0) foreach (var m in scripts.Where(started.Contains)) Call(m, "FixedUpdate");
+        foreach (var m in scripts.Where(started.Contains)) Call(m, "Update");
         foreach (var c in MonoBehaviour.waiting.Where(c => c.at <= Time.time).ToList())
         {
             MonoBehaviour.waiting.Remove(c);
@@ -72,15 +73,13 @@ public static class Player
         if (SceneManager.requested != null) Load(SceneManager.requested);
     }
 
-    static List<MonoBehaviour> Scripts() => GameObject.scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-
     static void Call(MonoBehaviour m, string name, params object[] args)
     {
         if (m.gameObject.activeSelf)
             m.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(m, args);
     }
 
-    static GameObject Named(string name) => GameObject.scene.FirstOrDefault(o => o.name == name) ?? throw new ArgumentException("no object " + name);
+    public static GameObject Named(string name) => GameObject.scene.FirstOrDefault(o => o.name == name) ?? throw new ArgumentException("no object " + name);
 
     static void Show()
     {

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Player;
 
 // One class, so that the tests, which share the game's static state, run one after another.
 public class JobTests
@@ -20,8 +21,6 @@ public class JobTests
     {
         foreach (var line in lines) Player.Run(line);
     }
-
-    static GameObject Named(string name) => GameObject.scene.First(o => o.name == name);
 
     static void Race()
     {
