@@ -14,7 +14,7 @@ public class Bikecontroler1 : MonoBehaviour
         // GetKey is true on every frame that W is held, so the force is added each of them.
         if (Input.GetKey(KeyCode.W))
         {
-            gameObject.GetComponent<Rigidbody>().AddForce(new Vector3(transform.position.x + 10f * Time.deltaTime, transform.position.y, transform.position.z));
+            gameObject.GetComponent<Rigidbody>().AddForce(new Vector3(10f * Time.deltaTime, 0f, 0f));
         }
 
 

@@ -57,6 +57,10 @@ public class JobTests
         Assert.Equal(0, rigidbody.force.x);
         Run("key W 3");
         Assert.Equal(0.6, rigidbody.force.x, 3);
+        Named("01").transform.position = new Vector3(5, 2, 3);
+        Run("key W 3");
+        Assert.Equal(1.2, rigidbody.force.x, 3);
+        Assert.Equal((0f, 0f), (rigidbody.force.y, rigidbody.force.z));
     }
 
     [Fact]
