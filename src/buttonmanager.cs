@@ -25,7 +25,7 @@ public class buttonmanager : MonoBehaviour
     public void playagain1()
     {
         Rect back = new Rect(0.1f * Screen.width, 0.55f * Screen.height, 0.8f * Screen.width, 0.1f * Screen.height);
-        Scene shonwe = SceneManager.GetActiveScene();
+        Scene scene = SceneManager.GetActiveScene();
         // LoadScene switches scenes on the next frame, so the lines below still run first.
         SceneManager.LoadScene("load");
         Back.over = false;
