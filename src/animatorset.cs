@@ -5,12 +5,12 @@ public class animatorset : MonoBehaviour {
     Animator anim;
 
     void Start () {
+        // Caches the Animator on this object; it stays null if none is attached.
         anim = GetComponent<Animator>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        // Caches the Animator on this object; it stays null if none is attached.
         if (Back.over == true)
         {}
 	}
